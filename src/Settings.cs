@@ -2,7 +2,7 @@ using UnityEngine;
 
 public enum AndroidKeyOfScene
 {
-	StartScene,
+	Login,
 	MainScene
 };
 
