@@ -28,11 +28,11 @@ public class ComponentTests : Play
 			viewport = new GameObject("Viewport").AddComponent<UIViewport>();
 			viewport.gameObject.AddComponent<Camera>();
 			viewport.topLeft = Point("TopLeft", -7.5f, 5);
-			viewport.bottomRight = Point("BottomRight", 0, 0);
+			viewport.bottomRight = Point("BottomRight", 0, 2.5f);
 		});
 		Engine.Frame();
-		Assert.Equal(new Rect(0, 0.5f, 0.5f, 0.5f), viewport.camera.rect);
-		Assert.Equal(0.5f, viewport.camera.orthographicSize);
+		Assert.Equal(new Rect(0, 0.75f, 0.5f, 0.25f), viewport.camera.rect);
+		Assert.Equal(0.25f, viewport.camera.orthographicSize);
 	}
 
 	[Fact]
