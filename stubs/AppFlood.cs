@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class AppFlood
 {
-	public const int AD_BANNER = 1, AD_FULLSCREEN = 2, AD_ALL = 3;
+	public const int AD_FULLSCREEN = 2, AD_ALL = 3;
 	public const int LIST_ALL = 0;
 	public const int PANEL_TOP = 0, PANEL_BOTTOM = 1;
 	public const int BANNER_LARGE = 2, BANNER_BOTTOM = 1;
