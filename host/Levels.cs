@@ -187,12 +187,13 @@ public static class Levels
 			button.start_lab = game.start_Lab;
 			button.btnEffectAudioClip = click;
 		}
-		GameObject.Find("Btn_Heart").AddComponent<AudioSource>();
-		status.heart_Lab = Make<UILabel>("Count", GameObject.Find("Btn_Heart"));
-		status.speed_Lab = Make<UILabel>("Count", GameObject.Find("Btn_Speed"));
-		status.double_Lab = Make<UILabel>("Count", GameObject.Find("Btn_Double"));
-		status.speed_Bar = Make<UIFilledSprite>("Bar", GameObject.Find("Btn_Speed"));
-		status.double_Bar = Make<UIFilledSprite>("Bar", GameObject.Find("Btn_Double"));
+		GameObject heart = GameObject.Find("Btn_Heart"), speed = GameObject.Find("Btn_Speed"), doubleScore = GameObject.Find("Btn_Double");
+		heart.AddComponent<AudioSource>();
+		status.heart_Lab = Make<UILabel>("Count", heart);
+		status.speed_Lab = Make<UILabel>("Count", speed);
+		status.double_Lab = Make<UILabel>("Count", doubleScore);
+		status.speed_Bar = Make<UIFilledSprite>("Bar", speed);
+		status.double_Bar = Make<UIFilledSprite>("Bar", doubleScore);
 		UIEvent_ChangeMainShop back = GameObject.Find("ShopA/Btn_Back").AddComponent<UIEvent_ChangeMainShop>();
 		back.heart_Lab = status.heart_Lab;
 		back.speed_Lab = status.speed_Lab;
