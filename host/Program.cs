@@ -83,10 +83,21 @@ public static class Commands
 		return Enum.TryParse(text, true, out value) && Enum.IsDefined(typeof(T), value);
 	}
 
-	/// <summary>The figures in play, the furthest along first.</summary>
+	/// <summary>The figures in play still short of the "Success" zone, the furthest along first: the
+	/// first is the one a gesture reaches, as a player touches a figure still coming towards the line.</summary>
 	public static List<GameObject> Figures()
 	{
-		return Engine.objects.Where(o => o.activeInHierarchy && (o.tag == "Girl" || o.tag == "WeiNiang")).OrderBy(o => o.transform.position.x).ToList();
+		GameObject success = GameObject.Find("Success");
+		return Engine.objects.Where(o => o.activeInHierarchy && (o.tag == "Girl" || o.tag == "WeiNiang") && !Reached(o, success))
+			.OrderBy(o => o.transform.position.x).ToList();
+	}
+
+	// Whether the figure's trigger with the zone has fired: the engine's overlap test along x, the
+	// axis the figures move on; a figure past the zone has touched it too.
+	static bool Reached(GameObject figure, GameObject zone)
+	{
+		return zone != null && (figure.transform.position.x - zone.transform.position.x) * 2
+			< figure.GetComponent<Collider>().size.x + zone.GetComponent<Collider>().size.x;
 	}
 
 	/// <summary>Sends a gesture to BasicGesturesSample, as the gesture plug-in would, in one frame.</summary>
