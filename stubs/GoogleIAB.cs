@@ -1,5 +1,6 @@
 // Stand-in for the store plug-in (in-app billing); no store can be reached here. The catalogue of
-// product ids and prices starts empty, and a purchase fails unless a test's own call has set pays.
+// product ids and prices is what Store.txt in the working folder lists, one productId=price a line,
+// or empty without it; a purchase fails unless a test's own call has set pays, whatever the file says.
 // Every answer comes in a later frame, never inside the call.
 using System;
 using System.Collections;
@@ -16,6 +17,7 @@ public static class GoogleIAB
 
 	public static void init(string publicKey)
 	{
+		foreach (KeyValuePair<string, string> product in PlayerPrefs.Read("Store.txt")) catalogue[product.Key] = product.Value;
 		ready = true;
 		GoogleIABManager.Answer("billingSupportedEvent");
 	}

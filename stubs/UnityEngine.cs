@@ -275,12 +275,18 @@ namespace UnityEngine
 
 		static Dictionary<string, string> Data()
 		{
-			if (data != null) return data;
-			data = new Dictionary<string, string>();
-			if (File.Exists(path))
-				foreach (string line in File.ReadAllLines(path))
-					if (line.Contains("=")) data[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+			if (data == null) data = Read(path);
 			return data;
+		}
+
+		/// <summary>A file's key=value lines; none if there is no file.</summary>
+		internal static Dictionary<string, string> Read(string file)
+		{
+			Dictionary<string, string> pairs = new Dictionary<string, string>();
+			if (File.Exists(file))
+				foreach (string line in File.ReadAllLines(file))
+					if (line.Contains("=")) pairs[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+			return pairs;
 		}
 
 		public static string GetString(string key)
