@@ -36,7 +36,7 @@ public class AchievementManage : MonoBehaviour {
     public void WriteAchData()
     {
     	// Always writes exactly 13 comma-separated values, so achArray needs at least 13 entries.
-    	string score = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12}",
+    	string score = string.Format("{0:F0},{1:F0},{2:F0},{3:F0},{4:F0},{5:F0},{6:F0},{7:F0},{8:F0},{9:F0},{10:F0},{11:F0},{12:F0}",
     		achArray[0], achArray[1], achArray[2], achArray[3], achArray[4], achArray[5], 
     		achArray[6], achArray[7], achArray[8], achArray[9], achArray[10], achArray[11], 
     		achArray[12]);    	

@@ -23,8 +23,11 @@ public class AndroidKey : MonoBehaviour {
 		if(thisScene==AndroidKeyOfScene.Login){
 			if(Input.GetKeyUp(KeyCode.Escape)){
 				if(escapeKeyCount==0){
-					escapeKeyCount = 1;
+					escapeKeyCount = 6;
 					exitTweener.Play(true);
+				}else if(escapeKeyCount==6){
+					escapeKeyCount = 0;
+					exitTweener.Play(false);
 				}else if(escapeKeyCount==1){
 					escapeKeyCount = 0;
 					achTweener.Play(false);

@@ -105,19 +105,19 @@ public class BasicGesturesSample : SampleBase
            				// The final score is read back from the label, so the label must hold a
            				// plain number.
            				float myScore = float.Parse(statusController.score_Lab.text);
-					// Entries 0, 4 and 8 grow only while the sum stays within their target; an
-					// overshooting score is dropped whole, e.g. 90 + 20 with target 100 stays 90.
-					if (achTemp.achArray[0] + myScore <= achTemp.setAchArray[0])
+					// Entries 0, 4 and 8 grow up to their target; an overshooting score is capped,
+					// e.g. 90 + 20 with target 100 gives 100.
+					if (achTemp.achArray[0] < achTemp.setAchArray[0])
 					{
-						achTemp.achArray[0] = achTemp.achArray[0] + myScore;
+						achTemp.achArray[0] = Mathf.Min(achTemp.achArray[0] + myScore, achTemp.setAchArray[0]);
 					}
-					if (achTemp.achArray[4] + myScore <= achTemp.setAchArray[4])
+					if (achTemp.achArray[4] < achTemp.setAchArray[4])
 					{
-						achTemp.achArray[4] = achTemp.achArray[4] + myScore;
+						achTemp.achArray[4] = Mathf.Min(achTemp.achArray[4] + myScore, achTemp.setAchArray[4]);
 					}
-					if (achTemp.achArray[8] + myScore <= achTemp.setAchArray[8])
+					if (achTemp.achArray[8] < achTemp.setAchArray[8])
 					{
-						achTemp.achArray[8] = achTemp.achArray[8] + myScore;
+						achTemp.achArray[8] = Mathf.Min(achTemp.achArray[8] + myScore, achTemp.setAchArray[8]);
 					}
 					// Entry 12 has no cap and always accumulates.
 					achTemp.achArray[12] = achTemp.achArray[12] + int.Parse(statusController.score_Lab.text);

@@ -60,7 +60,8 @@ public class UIEvent_Main : MonoBehaviour {
 			// The switch check blocks stacking a second slow-down while one is active.
 			if (!gameController.speedSwitch && saveManage._saveState.speedSum>0 && gameController.gameStatus == GameStatus.Play)
 			{
-				effectAudioSource = gameObject.AddComponent<AudioSource>();
+				if(effectAudioSource==null)
+					effectAudioSource = gameObject.AddComponent<AudioSource>();
 				effectAudioSource.clip = btnEffectAudioClip;
 				effectAudioSource.Play ();
 				// Keeps the current speed index so it can be restored when slow-down ends, while
@@ -84,7 +85,8 @@ public class UIEvent_Main : MonoBehaviour {
 		case "Btn_Double":
 			if (!gameController.doubleSwitch && saveManage._saveState.doubleSoucreSum>0 && gameController.gameStatus == GameStatus.Play)
 			{
-				effectAudioSource = gameObject.AddComponent<AudioSource>();
+				if(effectAudioSource==null)
+					effectAudioSource = gameObject.AddComponent<AudioSource>();
 				effectAudioSource.clip = btnEffectAudioClip;
 				effectAudioSource.Play ();
 				// Keeps the current gold multiplier before it is set to 2, so the earlier value

@@ -333,6 +333,7 @@ namespace UnityEngine
 	{
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Round(float f) { return (float)Math.Round(f); }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
 	}
 
 	public static class Random
