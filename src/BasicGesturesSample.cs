@@ -91,8 +91,8 @@ public class BasicGesturesSample : SampleBase
                			Time.timeScale = 0;
                			
                			//錯誤視窗出現
-            			UITweener sample = GameObject.Find("LostPanel").GetComponent<UITweener>();
-               			sample.Play(true);
+            			UITweener lostTweener = GameObject.Find("LostPanel").GetComponent<UITweener>();
+               			lostTweener.Play(true);
             			
             			AndroidKey androidKey = GameObject.Find("AndroidKey").GetComponent<AndroidKey>();
             			androidKey.escapeKeyCount = 1;

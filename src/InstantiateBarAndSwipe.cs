@@ -58,20 +58,20 @@ public class InstantiateBarAndSwipe : MonoBehaviour {
 				//获取成就系统管理并且设置获取数据.
 				AchievementManage achievementManage = GameObject.Find("AchievementManage").GetComponent<AchievementManage>();
 				// The score label is the score source here and must hold a plain number to parse.
-				float i = float.Parse(statusController.score_Lab.text);
+				float score = float.Parse(statusController.score_Lab.text);
 				
 				// Slots 0, 4 and 8 add the score up to their target; at 90 of 100, a score of 20
 				// gives 100.
 				if(achievementManage.achArray[0]<achievementManage.setAchArray[0]){
-					achievementManage.achArray[0] = Mathf.Min(achievementManage.achArray[0] + i, achievementManage.setAchArray[0]);
+					achievementManage.achArray[0] = Mathf.Min(achievementManage.achArray[0] + score, achievementManage.setAchArray[0]);
 				}
 				
 				if(achievementManage.achArray[4]<achievementManage.setAchArray[4]){
-					achievementManage.achArray[4] = Mathf.Min(achievementManage.achArray[4] + i, achievementManage.setAchArray[4]);
+					achievementManage.achArray[4] = Mathf.Min(achievementManage.achArray[4] + score, achievementManage.setAchArray[4]);
 				}
 				
 				if(achievementManage.achArray[8]<achievementManage.setAchArray[8]){
-					achievementManage.achArray[8] = Mathf.Min(achievementManage.achArray[8] + i, achievementManage.setAchArray[8]);
+					achievementManage.achArray[8] = Mathf.Min(achievementManage.achArray[8] + score, achievementManage.setAchArray[8]);
 				}
 				// Slot 12 holds the last game's score, not a sum.
 				achievementManage.achArray[12] = int.Parse(statusController.score_Lab.text);
