@@ -55,12 +55,12 @@ public class AchievementManage : MonoBehaviour {
 			char[] temp = number.ToCharArray();
 		
 			int index = 0;
-			int opt = 1;
+			int sign = 1;
 			int length = number.Length - 1;
 			if(temp[0] == '-')
 			{
 				index = 1;
-				opt = -1;
+				sign = -1;
 				length = number.Length - 2;
 			}
 			// Digits are summed by place value, e.g. "-42": index 1, length 1, so 4*10 + 2*1 = 42,
@@ -69,7 +69,7 @@ public class AchievementManage : MonoBehaviour {
 			{
 				result = result + (int)((temp[index++] - '0') * Mathf.Pow(10, i));
 			}
-			result = result * opt;
+			result = result * sign;
 			return result;
 		}
 		

@@ -44,8 +44,7 @@ public class SaveManage : MonoBehaviour {
 	public SaveState ReadPlayerData() {
 		string _data = PlayerPrefs.GetString(_saveName);
 		
-		SaveState gs;
-		gs = new SaveState();
+		SaveState gs = new SaveState();
 		
 		// With no saved string yet, defaults are written, with openTheBra at 6 so six bars are
 		// available.
@@ -89,15 +88,14 @@ public class SaveManage : MonoBehaviour {
 		}	
 		
 		int returnValue = 0;
-		char[] all;
-		all = number.ToCharArray();
+		char[] all = number.ToCharArray();
 		int startIndex = 0;
-		int flag = 1;
+		int sign = 1;
 		int length = number.Length - 1;
 		if(all[0] == '-')
 		{
 			startIndex = 1;
-			flag = -1;
+			sign = -1;
 			length = number.Length - 2;
 		}
 		
@@ -105,8 +103,8 @@ public class SaveManage : MonoBehaviour {
 		{
 			// Each digit is weighted by its place, e.g. "305" = 3*100 + 0*10 + 5 and "-12" =
 			// -(1*10 + 2).
-			returnValue += (int) ((all[startIndex++] - 48) * Mathf.Pow(10, i));
+			returnValue += (int) ((all[startIndex++] - '0') * Mathf.Pow(10, i));
 		}
-		return returnValue*flag;
+		return returnValue*sign;
 	}
 }
