@@ -10,7 +10,7 @@ public class UIEvent_Sound : MonoBehaviour {
 	{
 		// A missing key reads as 0, so the checkbox starts unchecked on first launch.
 		soundIndex = PlayerPrefs.GetInt("SoundSwitch");
-		inverse = soundIndex==1?true:false;
+		inverse = soundIndex==1;
 		UICheckbox popupCheckbox = GetComponent<UICheckbox>();
 		popupCheckbox.startsChecked = inverse;
 	}
@@ -21,7 +21,7 @@ public class UIEvent_Sound : MonoBehaviour {
 	/// </summary>
 	void OnActivate(bool isActive)
 	{
-		isSound = inverse?isActive:isActive;
+		isSound = isActive;
 		ChangeListener(isSound);
 		CheckSound();
 	}
